@@ -16,6 +16,7 @@ namespace ChinookDataPortal
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     public class Entities
     {
+        [OperationContract]
         [WebGet(UriTemplate = "Albums/All")]
         public List<Album> GetAlbums()
         {
@@ -32,6 +33,7 @@ namespace ChinookDataPortal
         /// A literal segment wins over a template variable, so "Albums/All" never reaches this
         /// method; an album prefix of "All" cannot be queried here.
         /// </summary>
+        [OperationContract]
         [WebGet(UriTemplate = "Albums/{firstLetter}")]
         public List<Album> GetAlbumsByFirstLetter(String firstLetter)
         {
