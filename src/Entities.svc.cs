@@ -21,10 +21,12 @@ namespace ChinookDataPortal
         public List<Album> GetAlbums()
         {
             List<Album> myAlbums = null;
-            ChinookEntities myEntities = new ChinookEntities();
-            myAlbums = (from albm in myEntities.Albums
-                        orderby albm.Title
-                        select albm).ToList();
+            using (ChinookEntities myEntities = new ChinookEntities())
+            {
+                myAlbums = (from albm in myEntities.Albums
+                            orderby albm.Title
+                            select albm).ToList();
+            }
 
             return myAlbums;
         }
@@ -38,13 +40,15 @@ namespace ChinookDataPortal
         public List<Album> GetAlbumsByFirstLetter(String firstLetter)
         {
             List<Album> myAlbums = null;
-            ChinookEntities myEntities = new ChinookEntities();
-            // ToLower on both sides is translated into the store query, so matching ignores case;
-            // an empty prefix matches every title.
-            myAlbums = (from albm in myEntities.Albums
-                        where albm.Title.ToLower().StartsWith(firstLetter.ToLower())
-                        orderby albm.Title
-                        select albm).ToList();
+            using (ChinookEntities myEntities = new ChinookEntities())
+            {
+                // ToLower on both sides is translated into the store query, so matching ignores case;
+                // an empty prefix matches every title.
+                myAlbums = (from albm in myEntities.Albums
+                            where albm.Title.ToLower().StartsWith(firstLetter.ToLower())
+                            orderby albm.Title
+                            select albm).ToList();
+            }
 
             return myAlbums;
         }
