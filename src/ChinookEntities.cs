@@ -50,7 +50,7 @@ namespace ChinookDataPortal
             {
                 // The set is created once per context and reused, so repeated reads of Albums
                 // share one ObjectSet.
-                if ((this._Albums == null))
+                if (this._Albums == null)
                 {
                     this._Albums = base.CreateObjectSet<Album>("Albums");
                 }
